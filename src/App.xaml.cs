@@ -1,0 +1,9 @@
+namespace ValdeNo {
+    using System.Windows;
+
+    /// <summary>
+    /// App
+    /// </summary>
+    public partial class App : System.Windows.Application {
+    }
+}

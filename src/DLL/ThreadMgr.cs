@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+
+namespace ValdeNo.DLL
+{
+    /// <summary>
+    /// Threads are added under Loc but never removed, so the list grows with every thread started
+    /// and dead threads stay in it.
+    /// </summary>
+    class ThreadMgr
+    {
+        public static object Loc = new object();
+        public static List<Thread> ThreadMgrList = new List<Thread>();
+
+        public bool AddThreadToList(Thread Threa)
+        {
+            lock (Loc)
+            {
+                ThreadMgrList.Add(Threa);
+                return true;
+            }
+        }
+
+        public Boolean ThreadExist(string ThreadName)
+        {
+            List<Thread> all = ThreadMgrList;
+            // Find returns the first thread with this name. Names may repeat, so a later thread of
+            // the same name is never looked at.
+            Thread exsit_computer = all.Find(delegate(Thread b1)
+            {
+                return b1.Name == ThreadName;
+            });
+
+            if (exsit_computer != null)
+                return true;
+            else
+                return false;
+        }
+
+        /// <summary>
+        /// Reports on the first thread with this name only. It returns false when no thread has
+        /// that name.
+        /// </summary>
+        public Boolean ThreadIsAlive(string ThreadName)
+        {
+            List<Thread> all = ThreadMgrList;
+            Thread exsit_computer = all.Find(delegate(Thread b1)
+            {
+                return b1.Name == ThreadName;
+            });
+
+            if (exsit_computer != null)
+            {
+                return exsit_computer.IsAlive;
+            }
+            else
+                return false;
+        }
+
+        public int GetRunThreadNumber()
+        {
+            int int_RunNumber = 0;
+
+            List<Thread> all = ThreadMgrList;
+            foreach (Thread T in all)
+            {
+                if (T.IsAlive)
+                {
+                    int_RunNumber++;
+                }
+            }
+            return int_RunNumber;
+        }
+
+        /// <summary>
+        /// Abort errors are swallowed per thread, so one failure does not stop the others from
+        /// being aborted.
+        /// </summary>
+        public Boolean KillAllRunThread()
+        {
+            List<Thread> all = ThreadMgrList;
+            foreach (Thread T in all)
+            {
+                try
+                {
+                    if (T.IsAlive)
+                    {
+                        T.Abort();
+                    }
+
+                }
+                catch { }
+            }
+            // Gives aborted threads one second to unwind before checking. The result is false if
+            // any thread is still alive after that.
+            Thread.Sleep(1000);
+
+            foreach (Thread T in all)
+            {
+                if (T.IsAlive)
+                    return false;
+            }
+            return true;
+        }
+
+    }
+}

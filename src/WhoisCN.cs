@@ -1,0 +1,49 @@
+using System;
+namespace ValdeNo
+{
+    /// <summary>
+    /// whois.cn data 模型
+    /// </summary>
+    public class WhoisCN : WhoisServerMode
+    {
+        /// <summary>
+        /// 开始解析whois数据
+        /// </summary>
+        /// <param name="WhoisFieldData"></param>
+        /// <returns></returns>
+        public WhoisMode Start(string WhoisFieldData)
+        {
+            //行分割
+            WhoisFieldData = WhoisFieldData.Replace("\n", Environment.NewLine);
+            WhoisMode wf = new WhoisMode();
+            
+            //如果未注册则返回一空数据
+            if (WhoisFieldData.Contains("No matching"))
+            {
+                wf.RegisStatus = "未注册";
+                return wf;
+            }
+            //如果首字符不是Domain则直接返回null 防止label下的空数据
+            if (!WhoisFieldData.Contains("Domain Name:"))
+			{
+				return null;
+			}
+			GetStringData gsd = new GetStringData();
+			gsd.StrData=WhoisFieldData;
+           
+            wf.DnsNameServer = gsd.StartGetData("Name Server:");
+            wf.DomainName =gsd.StartGetData("Domain Name:");
+           
+            wf.RegisStatus="已经注册";
+            wf.DomainStatus =gsd.StartGetData("Domain Status:");
+            wf.ExpirationTime =gsd.StartGetData("Expiration Time:");
+            wf.Registrant =gsd.StartGetData("Registrant:");
+            wf.RegistrantContactEmail =gsd.StartGetData("Registrant Contact Email:");
+            // Same label as Registrant, so both hold the same text.
+            wf.RegistrantName =gsd.StartGetData("Registrant:");
+            wf.RegistrationTime =gsd.StartGetData("Registration Time:");
+            wf.SponsoringRegistrar =gsd.StartGetData("Sponsoring Registrar:");
+            return wf;
+        }
+    }
+}

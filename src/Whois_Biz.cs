@@ -1,0 +1,49 @@
+using System;
+
+namespace ValdeNo
+{
+    /// <summary>
+    /// whois.Biz data 模型
+    /// </summary>
+    class Whois_Biz : WhoisServerMode
+    {
+        /// <summary>
+        /// 开始解析whois数据
+        /// </summary>
+        /// <param name="WhoisFieldData"></param>
+        /// <returns></returns>
+        public WhoisMode Start(string WhoisFieldData)
+        {
+            //行分割
+            WhoisFieldData = WhoisFieldData.Replace("\n", Environment.NewLine);
+            // Normalises bare LF line ends before fields are read line by line.
+            WhoisMode wf = new WhoisMode();
+            
+            //如果未注册则返回一空数据
+            if (WhoisFieldData.Contains("Not found"))
+            {
+                wf.RegisStatus = "未注册";
+                return wf;
+            }
+            //如果首字符不是Domain则直接返回null 防止label下的空数据
+            if (!WhoisFieldData.Contains("Domain Name:"))
+			{
+				return null;
+			}
+			GetStringData gsd = new GetStringData();
+			gsd.StrData=WhoisFieldData;
+            wf.DomainName =gsd.StartGetData("Domain Name:");
+            wf.RegisStatus="已经注册";
+            wf.DomainStatus =gsd.StartGetData("Domain Status:");
+            wf.RegistrationTime =gsd.StartGetData("Domain Registration Date:");
+            wf.ExpirationTime =gsd.StartGetData("Domain Expiration Date:");
+            wf.Registrant =gsd.StartGetData("Registrant Name:");
+            wf.RegistrantContactEmail =gsd.StartGetData("Registrant Email:");
+            // Same label as Registrant, so both fields get the same value.
+            wf.RegistrantName =gsd.StartGetData("Registrant Name:");
+            wf.SponsoringRegistrar =gsd.StartGetData("Sponsoring Registrar:");
+            wf.DnsNameServer = gsd.StartGetData("Name Server:");
+            return wf;
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace ValdeNo
+{
+    public partial class Words
+    {
+    }
+}
