@@ -8,7 +8,7 @@ using System.Xml.XPath;
 
 namespace ValdeNo
 {
-    class MyXmlHelper
+    public class MyXmlHelper
     {
         /// <summary>
         /// 调用此方法，对XmlFilePath 进行赋值，目前指定路径

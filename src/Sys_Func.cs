@@ -121,6 +121,14 @@ namespace ValdeNo
         }
 
         /// <summary>
+        /// 查询模式: the machine code, sent beside the version in the update check.
+        /// </summary>
+        public static string GetMode()
+        {
+            return m();
+        }
+
+        /// <summary>
         /// Input is comma-separated hex code points. Empty entries are skipped, and a non-hex entry
         /// makes Convert throw FormatException.
         /// </summary>

@@ -7,7 +7,7 @@ namespace ValdeNo
     /// <summary>
     /// 主线程
     /// </summary>
-    class WhoisThreadsMain
+    public class WhoisThreadsMain
     {
         /// <summary>
         /// 自定义

@@ -22,7 +22,7 @@ namespace ValdeNo
         }
         string GetMD5(string data)
         {
-            MD5 m5 = MD5.Create();
+            System.Security.Cryptography.MD5 m5 = System.Security.Cryptography.MD5.Create();
             byte[] buffer = Encoding.ASCII.GetBytes(data);
             byte[] temp = m5.ComputeHash(buffer);
             StringBuilder sb = new StringBuilder();

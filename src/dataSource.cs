@@ -18,7 +18,7 @@ using Microsoft.Win32;
 
 namespace ValdeNo
 {
-    class DataSource
+    public class DataSource
     {
 
         public static IDictionary<string, int> DomainKeyID = new Dictionary<string, int>();

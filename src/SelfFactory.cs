@@ -1,0 +1,68 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.Serialization.Json;
+using System.Text;
+
+namespace ValdeNo
+{
+    /// <summary>
+    /// 云查询: one batch of names of one ending through the query API. The reply is Te: code 1
+    /// when the API answered the batch, and in lists each name with Status 1 registered, 0 not
+    /// registered, anything else failed.
+    /// </summary>
+    class SelfFactory
+    {
+        /// <summary>
+        /// 域名, comma-separated full names
+        /// </summary>
+        public string Domain { get; set; }
+        /// <summary>
+        /// 后缀, without the dot
+        /// </summary>
+        public string Suffix { get; set; }
+        /// <summary>
+        /// 失败重试次数
+        /// </summary>
+        public int Loes { get; set; }
+
+        public List<WhoisMode> Start(bool yun)
+        {
+            string[] names = Domain.Split(',');
+            string url = new buld().Burl(string.Join(",", names.Select(n => n.Substring(0, n.LastIndexOf(".")))), Suffix);
+            Te te = null;
+            for (int i = 0; i < Loes && te == null; i++)
+            {
+                string body = new HttpNet(url).Body();
+                if (string.IsNullOrEmpty(body)) continue;
+                try
+                {
+                    using (MemoryStream ms = new MemoryStream(Encoding.UTF8.GetBytes(body)))
+                    {
+                        te = (Te)new DataContractJsonSerializer(typeof(Te)).ReadObject(ms);
+                    }
+                }
+                catch (Exception)
+                {
+                    te = null;
+                }
+            }
+
+            List<WhoisMode> result = new List<WhoisMode>();
+            foreach (string name in names)
+            {
+                WhoisMode wm = new WhoisMode();
+                wm.DomainName = name;
+                wm.RegisStatus = "查询失败";
+                De de = te != null && te.code == 1 && te.lists != null
+                    ? te.lists.FirstOrDefault(d => string.Equals(d.Domain, name, StringComparison.OrdinalIgnoreCase))
+                    : null;
+                if (de != null && de.Status == 1) wm.RegisStatus = "已经注册";
+                if (de != null && de.Status == 0) wm.RegisStatus = "未注册";
+                result.Add(wm);
+            }
+            return result;
+        }
+    }
+}
