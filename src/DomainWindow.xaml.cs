@@ -160,7 +160,6 @@ namespace ValdeNo
         {
             HashSet<string> failed = new HashSet<string>(DataSource.items.Where(w => w.RegisStatus == "查询失败").Select(w => w.DomainName));
             if (failed.Count == 0) return;
-            Sys_Func.WhoisModeGetSerinfoProg -= failed.Count;
             Sys_Func.StopQueryDomain = false;
             Search(failed);
         }
