@@ -11,4 +11,5 @@ until (echo > /dev/tcp/127.0.0.1/43) 2>/dev/null && (echo > /dev/tcp/127.0.0.1/8
     kill -0 $standin 2>/dev/null || { cat stubs/bin/standin.log; exit 1; }
     sleep 0.2
 done
-dotnet test ValdeNo.sln
+dotnet test ValdeNo.sln | tee stubs/bin/test.log
+sed -n 's/.*Failed: *\([0-9]*\), Passed: *\([0-9]*\).*/\2 passed, \1 failed/p' stubs/bin/test.log

@@ -96,21 +96,21 @@ const string Marker1 = "78,6B,77,6F,47", Marker2 = "30,6F,82,7E,47", Marker3 = "
 
 string Query(string q)
 {
-    string sealed_;
+    string plain;
     try
     {
         string xored = Encoding.UTF8.GetString(Convert.FromBase64String(q));
-        sealed_ = new string(xored.Select((c, i) => (char)(c ^ Key[i % Key.Length])).ToArray());
+        plain = new string(xored.Select((c, i) => (char)(c ^ Key[i % Key.Length])).ToArray());
     }
     catch (FormatException)
     {
         return "{\"code\":0,\"msg\":\"bad request\",\"lists\":null}";
     }
-    int seal = sealed_.LastIndexOf("1A2s3a", StringComparison.Ordinal);
-    string request = seal < 0 ? "" : sealed_.Substring(0, seal);
+    int seal = plain.LastIndexOf("1A2s3a", StringComparison.Ordinal);
+    string request = seal < 0 ? "" : plain.Substring(0, seal);
     string md5 = Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(request))).ToLowerInvariant();
     int at2 = request.IndexOf(Marker2, StringComparison.Ordinal), at3 = request.IndexOf(Marker3, StringComparison.Ordinal);
-    if (seal < 0 || sealed_.Substring(seal + 6) != md5 || !request.StartsWith(Marker1) || at2 < 0 || at3 < at2)
+    if (seal < 0 || plain.Substring(seal + 6) != md5 || !request.StartsWith(Marker1) || at2 < 0 || at3 < at2)
         return "{\"code\":0,\"msg\":\"bad sign\",\"lists\":null}";
     string suffix = request.Substring(at2 + Marker2.Length, at3 - at2 - Marker2.Length);
     var lists = request.Substring(Marker1.Length, at2 - Marker1.Length).Split(',')
