@@ -158,16 +158,19 @@ namespace ValdeNo.Tests
         [Fact]
         public void GetWhoisMapsEachEndingToItsServerAndParser()
         {
-            GetWhois whois = new GetWhois();
-            Assert.Equal("whois2.cnnic.cn WhoisCN", whois.GetDomainWhoisServer("cn").WhoisServer + " " + whois.GetDomainWhoisServer("cn").Mode.GetType().Name);
-            Assert.Equal("cwhois.cnnic.cn Whois_ZhongGuo", whois.GetDomainWhoisServer("中国").WhoisServer + " " + whois.GetDomainWhoisServer("中国").Mode.GetType().Name);
-            Assert.Equal("whois.verisign-grs.com WhoisCOM", whois.GetDomainWhoisServer("net").WhoisServer + " " + whois.GetDomainWhoisServer("net").Mode.GetType().Name);
-            Assert.Equal("whois.nic.ren Whois_Wang", whois.GetDomainWhoisServer("ren").WhoisServer + " " + whois.GetDomainWhoisServer("ren").Mode.GetType().Name);
-            Assert.Equal("whois.hkirc.hk Whois_HK", whois.GetDomainWhoisServer("香港").WhoisServer + " " + whois.GetDomainWhoisServer("香港").Mode.GetType().Name);
-            Assert.Equal("whois.centralnic.com Whois_love", whois.GetDomainWhoisServer("site").WhoisServer + " " + whois.GetDomainWhoisServer("site").Mode.GetType().Name);
-            Assert.Equal("whois.nic.website Whois_PW", whois.GetDomainWhoisServer("website").WhoisServer + " " + whois.GetDomainWhoisServer("website").Mode.GetType().Name);
-            Assert.Null(whois.GetDomainWhoisServer("COM").Mode);
-            Assert.Equal("whois.Server.Err", whois.GetDomainWhoisServer("COM").WhoisServer);
+            Func<string, string> served = ending =>
+            {
+                GetWhoisServer server = new GetWhois().GetDomainWhoisServer(ending);
+                return server.WhoisServer + " " + (server.Mode == null ? "null" : server.Mode.GetType().Name);
+            };
+            Assert.Equal("whois2.cnnic.cn WhoisCN", served("cn"));
+            Assert.Equal("cwhois.cnnic.cn Whois_ZhongGuo", served("中国"));
+            Assert.Equal("whois.verisign-grs.com WhoisCOM", served("net"));
+            Assert.Equal("whois.nic.ren Whois_Wang", served("ren"));
+            Assert.Equal("whois.hkirc.hk Whois_HK", served("香港"));
+            Assert.Equal("whois.centralnic.com Whois_love", served("site"));
+            Assert.Equal("whois.nic.website Whois_PW", served("website"));
+            Assert.Equal("whois.Server.Err null", served("COM"));
         }
     }
 }
