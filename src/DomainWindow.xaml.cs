@@ -137,7 +137,12 @@ namespace ValdeNo
         private void Search(HashSet<string> names)
         {
             WhoisThreadsMain main = new WhoisThreadsMain { IsYun = YunCheck.IsChecked == true };
-            new DomainThreading { ThreadName = "ThreadMainWhois" }.Start(() => main.ConnWhoisServerSerchThread(names));
+            // 云查询 sends each batch with one ending, so the names go one ending at a time.
+            new DomainThreading { ThreadName = "ThreadMainWhois" }.Start(() =>
+            {
+                foreach (IGrouping<string, string> ending in names.GroupBy(n => n.Substring(n.LastIndexOf(".") + 1)))
+                    main.ConnWhoisServerSerchThread(new HashSet<string>(ending));
+            });
         }
 
         private void Start_Click(object sender, RoutedEventArgs e)

@@ -25,6 +25,17 @@ namespace ValdeNo.Tests
         }
 
         [Fact]
+        public void ImportKeepsTrimmedLinesThatAreNamesUnderAChosenFullEnding()
+        {
+            Sys_Func.AllDomainSuffix = new List<string> { ".com", ".cn" };
+            ImportCreateDomain import = new ImportCreateDomain();
+            string[] lines = { "  example.com ", "example.com.cn", "Example.com" };
+
+            // As Import_Click does for each line of the file.
+            Assert.Equal(new[] { "example.com" }, lines.Select(l => l.Trim()).Where(l => import.IsDomain(l) && Sys_Func.InDomainSuffix(l)));
+        }
+
+        [Fact]
         public void SavedListsAreCreatedReplacedByNameInAnyCaseCountedAndDeleted()
         {
             MyXmlHelper xml = new MyXmlHelper();
