@@ -49,15 +49,14 @@ namespace ValdeNo
                 }
             }
 
+            De[] answered = te != null && te.code == 1 ? te.lists : null;
             List<WhoisMode> result = new List<WhoisMode>();
             foreach (string name in names)
             {
                 WhoisMode wm = new WhoisMode();
                 wm.DomainName = name;
                 wm.RegisStatus = "查询失败";
-                De de = te != null && te.code == 1 && te.lists != null
-                    ? te.lists.FirstOrDefault(d => string.Equals(d.Domain, name, StringComparison.OrdinalIgnoreCase))
-                    : null;
+                De de = answered == null ? null : answered.FirstOrDefault(d => string.Equals(d.Domain, name, StringComparison.OrdinalIgnoreCase));
                 if (de != null && de.Status == 1) wm.RegisStatus = "已经注册";
                 if (de != null && de.Status == 0) wm.RegisStatus = "未注册";
                 result.Add(wm);
