@@ -79,7 +79,8 @@ namespace ValdeNo.DLL
         /// </summary>
         public Boolean KillAllRunThread()
         {
-            List<Thread> all = ThreadMgrList;
+            List<Thread> all;
+            lock (Loc) all = new List<Thread>(ThreadMgrList);
             foreach (Thread T in all)
             {
                 try
