@@ -146,7 +146,7 @@ namespace ValdeNo
 
                 // Domains forms the last dimension, so every combination ends with one of its
                 // entries; a null or empty Domains gives no results.
-                origin.Add(this._domains);
+                origin.Add(this._domains ?? new string[0]);
                 List<string> domains = new List<string>();
                 Descartes(origin, 0, domains, string.Empty);
 

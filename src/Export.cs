@@ -78,7 +78,8 @@ namespace ValdeNo
 
                     // Path.Combine returns filePath unchanged when it is absolute, as the dialog
                     // returns it, so the base directory only applies to a relative name.
-                    StreamWriter sw = new StreamWriter(Path.Combine(str, filePath), false, Encoding.Default);
+                    // using closes the writer even when a write fails.
+                    using StreamWriter sw = new StreamWriter(Path.Combine(str, filePath), false, Encoding.Default);
 
                     foreach (string item in list.Items)
                     {
@@ -113,7 +114,15 @@ namespace ValdeNo
             string filePath = SaveFileDialog(string.Format("全部-{0}-域名扫描导出", DateTime.Now.ToString("yyyyMMddHHmmss")));
             if (!string.IsNullOrEmpty(filePath))
             {
-                dataTableToCsv(table, filePath, false, false, false);
+                try
+                {
+                    dataTableToCsv(table, filePath, false, false, false);
+                }
+                catch
+                {
+                    ValdeNo.DomMessageBox.Show("导出错误");
+                    return;
+                }
                 ValdeNo.DomMessageBox.Show("导出成功\r\n" + filePath);
                 try
                 {
@@ -132,7 +141,15 @@ namespace ValdeNo
             string filePath = SaveFileDialog(string.Format("查询失败-{0}-域名扫描导出", DateTime.Now.ToString("yyyyMMddHHmmss")));
             if (!string.IsNullOrEmpty(filePath))
             {
-                dataTableToCsv(table, filePath, true, false, false);
+                try
+                {
+                    dataTableToCsv(table, filePath, true, false, false);
+                }
+                catch
+                {
+                    ValdeNo.DomMessageBox.Show("导出错误");
+                    return;
+                }
                 ValdeNo.DomMessageBox.Show("导出成功\r\n" + filePath);
                 try
                 {
@@ -151,7 +168,15 @@ namespace ValdeNo
             string filePath = SaveFileDialog(string.Format("已注册-{0}-域名扫描导出", DateTime.Now.ToString("yyyyMMddHHmmss")));
             if (!string.IsNullOrEmpty(filePath))
             {
-                dataTableToCsv(table, filePath, false, true, false);
+                try
+                {
+                    dataTableToCsv(table, filePath, false, true, false);
+                }
+                catch
+                {
+                    ValdeNo.DomMessageBox.Show("导出错误");
+                    return;
+                }
                 ValdeNo.DomMessageBox.Show("导出成功\r\n" + filePath);
                 try
                 {
@@ -170,7 +195,15 @@ namespace ValdeNo
             string filePath = SaveFileDialog(string.Format("未注册-{0}-域名扫描导出", DateTime.Now.ToString("yyyyMMddHHmmss")));
             if (!string.IsNullOrEmpty(filePath))
             {
-                dataTableToCsv(table, filePath, false, false, true);
+                try
+                {
+                    dataTableToCsv(table, filePath, false, false, true);
+                }
+                catch
+                {
+                    ValdeNo.DomMessageBox.Show("导出错误");
+                    return;
+                }
                 ValdeNo.DomMessageBox.Show("导出成功\r\n" + filePath);
                 try
                 {
@@ -189,7 +222,15 @@ namespace ValdeNo
             string filePath = SaveFileDialog(string.Format("当前选择-{0}-域名扫描导出", DateTime.Now.ToString("yyyyMMddHHmmss")));
             if (!string.IsNullOrEmpty(filePath))
             {
-                dataTableToCsv(table, filePath, false, false, false, true);
+                try
+                {
+                    dataTableToCsv(table, filePath, false, false, false, true);
+                }
+                catch
+                {
+                    ValdeNo.DomMessageBox.Show("导出错误");
+                    return;
+                }
                 ValdeNo.DomMessageBox.Show("导出成功\r\n" + filePath);
                 try
                 {
@@ -208,8 +249,9 @@ namespace ValdeNo
         private void dataTableToCsv(DataGrid table, string file, bool lose, bool regedited, bool noregedited, bool selected)
         {
             String title = "";
-            FileStream fs = new FileStream(file, System.IO.FileMode.Create);
-            StreamWriter sw = new StreamWriter(new BufferedStream(fs), Encoding.Default);
+            // using closes the writer and the file even when a write fails.
+            using FileStream fs = new FileStream(file, System.IO.FileMode.Create);
+            using StreamWriter sw = new StreamWriter(new BufferedStream(fs), Encoding.Default);
             foreach (var item in table.Columns)
             {
 
@@ -270,8 +312,9 @@ namespace ValdeNo
         private void dataTableToCsv(DataGrid table, string file, bool lose, bool regedited, bool noregedited)
         {
             String title = "";
-            FileStream fs = new FileStream(file, System.IO.FileMode.Create);
-            StreamWriter sw = new StreamWriter(new BufferedStream(fs), Encoding.Default);
+            // using closes the writer and the file even when a write fails.
+            using FileStream fs = new FileStream(file, System.IO.FileMode.Create);
+            using StreamWriter sw = new StreamWriter(new BufferedStream(fs), Encoding.Default);
             foreach (var item in table.Columns)
             {
                 if ((item as DataGridColumn).Visibility == System.Windows.Visibility.Visible)

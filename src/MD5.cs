@@ -29,9 +29,9 @@ namespace ValdeNo
             StringBuilder strb = new StringBuilder();
             for (int i = 0; i < t.Length; i++)
             {
-                // Appends each byte as decimal, not hex, so the output length varies and does not
-                // match kaa.m. ASCII encoding turns non-ASCII characters into '?' before hashing.
-                strb.Append(t[i].ToString());
+                // Appends each byte as two hex digits. ASCII encoding turns non-ASCII characters
+                // into '?' before hashing.
+                strb.Append(t[i].ToString("x2"));
             }
             return strb.ToString().ToLower();
         }

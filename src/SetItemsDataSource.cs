@@ -87,9 +87,9 @@ namespace ValdeNo
                 c++;
                 int getIndex = GetDomIndex(w.DomainName);
 
-                // Scans at most 60 rows from the start index; a row beyond that window is never
-                // updated, and running past the end of items throws.
-                for (int y = getIndex; y < getIndex + 60; y++)
+                // Scans at most 60 rows from the start index and stops at the end of items; a row
+                // beyond that window is never updated.
+                for (int y = getIndex; y < getIndex + 60 && y < DataSource.items.Count; y++)
                 {
                     ValdeNo.WhoisMode WI = DataSource.items[y];
 

@@ -55,7 +55,7 @@ namespace ValdeNo
             // GetStringData.
             wf.DomainStatus =gsd.StartGetData("Status:");
             wf.ExpirationTime = StrToDate(gsd.StartGetData("Expiration Date:"));
-            wf.Registrant =gsd.StartGetData("Registrant Name:");
+            wf.Registrant =gsd.StartGetData("Registrant Organization:");
             wf.RegistrantContactEmail =gsd.StartGetData("Registrant Email:");
             wf.RegistrantName =gsd.StartGetData("Registrant Name:");
             wf.RegistrationTime = StrToDate(gsd.StartGetData("Creation Date:"));

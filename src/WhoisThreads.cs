@@ -323,9 +323,11 @@ namespace ValdeNo
                 }
                 catch (Exception e)
                 {
-                    // Adds the domain and ID to the message; the outer catch swallows it, so
-                    // nothing is pushed for this name.
-                    throw new Exception("WTM02_" + this.Domain + " " + this.ID.ToString() + "  " + e.Message);
+                    // A stop request ends the worker with no row; any other error leaves
+                    // WhoisModData null, so a failed row is reported for the name below.
+                    if (Sys_Func.StopQueryDomain)
+                        throw new Exception("WTM02_" + this.Domain + " " + this.ID.ToString() + "  " + e.Message);
+                    WhoisModData = null;
                 }
                 // Null means all tries gave no recognisable reply; a failed row is still reported
                 // for the name.
@@ -337,11 +339,9 @@ namespace ValdeNo
                 }
                 else
                 {
-                    // Not-registered models carry no name, so the queried name is filled in.
-                    if (String.IsNullOrEmpty(WhoisModData.DomainName))
-                    {
-                        WhoisModData.DomainName = Domain;
-                    }
+                    // The queried name is filled in: not-registered models carry no name, and a reply
+                    // may write an IDN name in punycode (XN--...), which matches no row.
+                    WhoisModData.DomainName = Domain;
                 }
 
                 //插入池

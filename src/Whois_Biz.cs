@@ -37,9 +37,8 @@ namespace ValdeNo
             wf.DomainStatus =gsd.StartGetData("Domain Status:");
             wf.RegistrationTime =gsd.StartGetData("Domain Registration Date:");
             wf.ExpirationTime =gsd.StartGetData("Domain Expiration Date:");
-            wf.Registrant =gsd.StartGetData("Registrant Name:");
+            wf.Registrant =gsd.StartGetData("Registrant Organization:");
             wf.RegistrantContactEmail =gsd.StartGetData("Registrant Email:");
-            // Same label as Registrant, so both fields get the same value.
             wf.RegistrantName =gsd.StartGetData("Registrant Name:");
             wf.SponsoringRegistrar =gsd.StartGetData("Sponsoring Registrar:");
             wf.DnsNameServer = gsd.StartGetData("Name Server:");

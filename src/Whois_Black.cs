@@ -36,10 +36,9 @@ namespace ValdeNo
             wf.DomainStatus = gsd.StartGetData("Domain Status:");
             wf.RegistrationTime = gsd.StartGetData("Creation Date:");
             wf.ExpirationTime = gsd.StartGetData("Registry Expiry Date:");
-            wf.Registrant = gsd.StartGetData("Registrant Name:");
+            wf.Registrant = gsd.StartGetData("Registrant Organization:");
             wf.RegistrantContactEmail = gsd.StartGetData("Registrant Email:");
-            // The name field is taken from the admin contact, not the registrant.
-            wf.RegistrantName = gsd.StartGetData("Admin Name:");
+            wf.RegistrantName = gsd.StartGetData("Registrant Name:");
             wf.SponsoringRegistrar = gsd.StartGetData("Sponsoring Registrar:");
             wf.DnsNameServer = gsd.StartGetData("Name Server:");
             return wf;

@@ -38,8 +38,7 @@ namespace ValdeNo
             wf.ExpirationTime = gsd.StartGetData("Registry Expiry Date:");
             wf.Registrant = gsd.StartGetData("Registrant:");
             wf.RegistrantContactEmail = gsd.StartGetData("Registrant Email:"); 
-            // The name field is read from the admin contact.
-            wf.RegistrantName = gsd.StartGetData("Admin Name:");
+            wf.RegistrantName = gsd.StartGetData("Registrant Name:");
             wf.SponsoringRegistrar = gsd.StartGetData("Registrar:");
             wf.DnsNameServer = gsd.StartGetData("Name Server:");
             return wf;

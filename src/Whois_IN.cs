@@ -28,9 +28,8 @@ namespace ValdeNo
             mode.DomainStatus = getdata.StartGetData("Status:");
             mode.RegistrationTime = getdata.StartGetData("Created On:");
             mode.ExpirationTime = getdata.StartGetData("Expiration Date:");
-            mode.Registrant = getdata.StartGetData("Registrant Name:");
+            mode.Registrant = getdata.StartGetData("Registrant Organization:");
             mode.RegistrantContactEmail = getdata.StartGetData("Registrant Email:");
-            // Registrant and RegistrantName are both read from the same "Registrant Name:" label.
             mode.RegistrantName = getdata.StartGetData("Registrant Name:");
             mode.SponsoringRegistrar = getdata.StartGetData("Sponsoring Registrar:");
             mode.DnsNameServer = getdata.StartGetData("Name Server:");

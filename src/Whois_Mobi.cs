@@ -76,12 +76,11 @@ namespace ValdeNo
             mode.DomainStatus = getdata.StartGetData("Status:");
             // Dates pass through GMT2Local, so they show in local time when they can be parsed.
             mode.ExpirationTime = GMT2Local(getdata.StartGetData("Expiration Date:"));
-            mode.Registrant = getdata.StartGetData("Registrant Name:");
+            mode.Registrant = getdata.StartGetData("Registrant Organization:");
             mode.RegistrantContactEmail = getdata.StartGetData("Registrant Email:");
             mode.RegistrantName = getdata.StartGetData("Registrant Name:");
             mode.RegistrationTime = GMT2Local(getdata.StartGetData("Created On:"));
-            // SponsoringRegistrar is filled from the registrant organisation label.
-            mode.SponsoringRegistrar = getdata.StartGetData("Registrant Organization:");
+            mode.SponsoringRegistrar = getdata.StartGetData("Sponsoring Registrar:");
             return mode;
         }
     }

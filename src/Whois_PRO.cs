@@ -17,11 +17,10 @@ namespace ValdeNo
                 return mode;
             }
 
-            // Here "is available for registration" is mapped to reserved, while the LINK parser
-            // maps it to not registered.
+            // "is available for registration" means not registered, as in the LINK parser.
             if (WhoisFieldData.Contains("is available for registration"))
             {
-                mode.RegisStatus = "保留";
+                mode.RegisStatus = "未注册";
                 return mode;
             }
 

@@ -17,9 +17,9 @@ namespace ValdeNo
                 mode.RegisStatus = "未注册";
                 return mode;
             }
-            // A case-sensitive "reserved" anywhere marks the domain as reserved, even inside other
-            // text.
-            if (WhoisFieldData.Contains("reserved"))
+            // A case-sensitive "reserved" marks the domain as reserved unless the reply is a
+            // registration record, whose footer may hold "All rights reserved".
+            if (WhoisFieldData.Contains("reserved") && !WhoisFieldData.Contains("Domain :"))
             {
                 mode.RegisStatus = "保留";
                 return mode;
@@ -29,8 +29,8 @@ namespace ValdeNo
             if (!WhoisFieldData.Contains("Domain :")) return null;
             GetStringData getdata = new GetStringData();
             getdata.StrData = WhoisFieldData;
-            // Both name servers are joined with no separator between them.
-            mode.DnsNameServer = getdata.StartGetData("NS 1   :"); mode.DnsNameServer = mode.DnsNameServer + getdata.StartGetData("NS 2   :");
+            // Both name servers are joined with a space between them.
+            mode.DnsNameServer = getdata.StartGetData("NS 1   :"); mode.DnsNameServer = mode.DnsNameServer + " " + getdata.StartGetData("NS 2   :");
             mode.DomainName = getdata.StartGetData("Domain :");
             mode.RegisStatus = "已经注册";
             mode.DomainStatus = getdata.StartGetData("Status :");

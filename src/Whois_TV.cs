@@ -70,7 +70,7 @@ namespace ValdeNo
             // Dates are turned into local time when they parse and kept as raw text when they do
             // not.
             mode.ExpirationTime = GMT2Local(getdata.StartGetData("Registry Expiry Date:"));
-            mode.Registrant = getdata.StartGetData("Registrant Name:");
+            mode.Registrant = getdata.StartGetData("Registrant Organization:");
             mode.RegistrantContactEmail = getdata.StartGetData("Registrant Email:");
             mode.RegistrantName = getdata.StartGetData("Registrant Name:");
             mode.RegistrationTime = GMT2Local(getdata.StartGetData("Creation Date:"));

@@ -27,10 +27,9 @@ namespace ValdeNo
             mode.DomainStatus = getdata.StartGetData("Domain Status:");
             mode.RegistrationTime = getdata.StartGetData("Creation Date:");
             mode.ExpirationTime = getdata.StartGetData("Registry Expiry Date:");
-            mode.Registrant = getdata.StartGetData("Registrant Name:");
+            mode.Registrant = getdata.StartGetData("Registrant Organization:");
             mode.RegistrantContactEmail = getdata.StartGetData("Registrant Email:");
-            // RegistrantName comes from the admin contact.
-            mode.RegistrantName = getdata.StartGetData("Admin Name:");
+            mode.RegistrantName = getdata.StartGetData("Registrant Name:");
             mode.SponsoringRegistrar = getdata.StartGetData("Sponsoring Registrar:");
             mode.DnsNameServer = getdata.StartGetData("Name Server:");
             return mode;

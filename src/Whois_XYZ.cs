@@ -33,10 +33,9 @@ namespace ValdeNo
             mode.RegisStatus = "已经注册";
             mode.DomainStatus = getdata.StartGetData("Domain Status:");
             mode.ExpirationTime = getdata.StartGetData("Registry Expiry Date:");
-            mode.Registrant = getdata.StartGetData("Registrant Name:");
+            mode.Registrant = getdata.StartGetData("Registrant Organization:");
             mode.RegistrantContactEmail = getdata.StartGetData("Registrant Email:");
-            // RegistrantName comes from the admin contact.
-            mode.RegistrantName = getdata.StartGetData("Admin Name:");
+            mode.RegistrantName = getdata.StartGetData("Registrant Name:");
             mode.RegistrationTime = getdata.StartGetData("Creation Date:");
             mode.SponsoringRegistrar = getdata.StartGetData("Sponsoring Registrar:");
             return mode;

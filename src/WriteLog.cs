@@ -58,14 +58,18 @@ namespace ValdeNo
                         W = new System.IO.StreamWriter(LogFilePath);
                         IsNewFile = true;
                     }
-                    // The header is written only when the file is created or truncated.
-                    if (IsNewFile)
+                    // using closes the file even when a write fails, so later writes can open it.
+                    using (W)
                     {
-                        W.WriteLine("示例软件=========日志文件========《可随时删除》=====" + DateTime.Now.ToString());
-                        W.WriteLine("OS版本：" + Environment.OSVersion.ToString());
+                        // The header is written only when the file is created or truncated.
+                        if (IsNewFile)
+                        {
+                            W.WriteLine("示例软件=========日志文件========《可随时删除》=====" + DateTime.Now.ToString());
+                            W.WriteLine("OS版本：" + Environment.OSVersion.ToString());
+                        }
+                        W.WriteLine(DateTime.Now.ToString() + "【讯息】" + Message);
+                        W.Close();
                     }
-                    W.WriteLine(DateTime.Now.ToString() + "【讯息】" + Message);
-                    W.Close();
                 }
                 catch (Exception)
                 { }

@@ -24,8 +24,8 @@ namespace ValdeNo
         public static IDictionary<string, int> DomainKeyID = new Dictionary<string, int>();
         /// <summary>
         /// Rebuilds the name-to-row index from scratch along with a fresh collection. Names are
-        /// keyed in lower case; a duplicate throws on Add and is skipped, but its WhoisMode was
-        /// already added, so later rows no longer match their index.
+        /// keyed in lower case; a duplicate throws on Add and is skipped before its WhoisMode is
+        /// added, so each row stays at its index.
         /// </summary>
         public ObservableCollection<WhoisMode> GetDataSource(ItemCollection OldList)
         {
@@ -40,8 +40,8 @@ namespace ValdeNo
                 {
                     WhoisMode whMode = new WhoisMode();
                     whMode.DomainName = item;
-                    ItemsList.Add(whMode);
                     DomainKeyID.Add(item.ToString().ToLower(), i);
+                    ItemsList.Add(whMode);
                     i++;
                 }
                 catch (Exception)

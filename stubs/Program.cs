@@ -21,15 +21,15 @@ var records = File.ReadAllLines(Path.Combine(dataDir, "registered.tsv"))
     });
 
 // The labels each parser reads, as "label=field" joined by '|'.
-const string Std = "Domain Name:=name|Domain Status:=status|Creation Date:=created|Registry Expiry Date:=expiry|Sponsoring Registrar:=registrar|Registrant Name:=registrant|Registrant Organization:=registrant|Admin Name:=registrant|Registrant Email:=email|Name Server:=ns";
+const string Std = "Domain Name:=name|Domain Status:=status|Creation Date:=created|Registry Expiry Date:=expiry|Sponsoring Registrar:=registrar|Registrant Name:=registrant|Registrant Organization:=registrant|Registrant Email:=email|Name Server:=ns";
 const string Cn = "Domain Name:=name|Domain Status:=status|Registration Time:=created|Expiration Time:=expiry|Sponsoring Registrar:=registrar|Registrant:=registrant|Registrant Contact Email:=email|Name Server:=ns";
 const string Pw = "Domain Name:=name|Domain Status:=status|Creation Date:=created|Registry Expiry Date:=expiry|Sponsoring Registrar:=registrar|Registrant:=registrant|Registrant Contact Email:=email|Name Server:=ns";
-const string Com = "Domain Name:=name|Registrar:=registrar|Creation Date:=created|Expiration Date:=expiry|Domain Status:=status|Registrant Name:=registrant|Registrant Email:=email|Name Server:=ns";
+const string Com = "Domain Name:=name|Registrar:=registrar|Creation Date:=created|Expiration Date:=expiry|Domain Status:=status|Registrant Name:=registrant|Registrant Organization:=registrant|Registrant Email:=email|Name Server:=ns";
 const string In = "Domain Name:=name|Status:=status|Created On:=created|Expiration Date:=expiry|Sponsoring Registrar:=registrar|Registrant Name:=registrant|Registrant Organization:=registrant|Registrant Email:=email|Name Server:=ns";
-const string Biz = "Domain Name:=name|Domain Status:=status|Domain Registration Date:=created|Domain Expiration Date:=expiry|Sponsoring Registrar:=registrar|Registrant Name:=registrant|Registrant Email:=email|Name Server:=ns";
+const string Biz = "Domain Name:=name|Domain Status:=status|Domain Registration Date:=created|Domain Expiration Date:=expiry|Sponsoring Registrar:=registrar|Registrant Name:=registrant|Registrant Organization:=registrant|Registrant Email:=email|Name Server:=ns";
 const string Me = "Domain Name:=name|Domain Status:=status|Domain Create Date:=created|Domain Expiration Date:=expiry|Sponsoring Registrar:=registrar|Registrant Name:=registrant|Registrant:=registrant|Registrant E-mail:=email|Nameservers:=ns";
 const string Hk = "Domain Name:=name|Domain Status:=status|Domain Name Commencement Date:=created|Expiry Date:=expiry|Sponsoring Registrar:=registrar|Holder English Name (It should be the same as your legal name on your HKID card or other relevant documents):=registrant|Given Name:=registrant|Registrant Contact Email:=email|Name Server:=ns";
-const string Gg = "Domain:=name|Status:=status|Creation Date:=created|Registry Expiry Date:=expiry|Registrar:=registrar|Registrant:=registrant|Admin Name:=registrant|Registrant Email:=email|Name Server:=ns";
+const string Gg = "Domain:=name|Status:=status|Creation Date:=created|Registry Expiry Date:=expiry|Registrar:=registrar|Registrant:=registrant|Registrant Name:=registrant|Registrant Email:=email|Name Server:=ns";
 const string Tm = "Domain :=name|Status :=status|Creation Date:=created|Expiry :=expiry|Sponsoring Registrar:=registrar|Owner  :=registrant|Registrant Name:=registrant|Registrant Email:=email|NS 1   :=ns";
 
 // Ending(s) -> the not-registered phrase and the labels of that ending's parser.
@@ -67,7 +67,8 @@ string Whois(string query)
         return "No whois server is known for this ending.\r\n";
     if (!records.TryGetValue(name, out var record))
         return format.NotFound + " " + name + "\r\n";
-    return string.Concat(format.Labels.Split('|').Select(p => p.Split('=')).Select(p => p[0] + " " + record[p[1]] + "\r\n"));
+    // Like the .com registry, the Com labels write the name as queried, in upper-case ASCII.
+    return string.Concat(format.Labels.Split('|').Select(p => p.Split('=')).Select(p => p[0] + " " + (p[1] == "name" && format.Labels == Com ? ascii.ToUpperInvariant() : record[p[1]]) + "\r\n"));
 }
 
 var whois = new TcpListener(IPAddress.Any, 43);

@@ -40,16 +40,16 @@ namespace ValdeNo.Tests
         [Fact]
         public void LookupFillsEachRowAndMovesTheCounters()
         {
-            string[] names = { "example.com", "free-name.com", "例子.中国", "example.tm", "free-name.xyz", "example.zz", "a_b.com" };
+            string[] names = { "example.com", "free-name.com", "例子.中国", "example.tm", "free-name.xyz", "example.zz", "a_b.com", "例子.com" };
             Rows(names);
 
             Search(names);
 
-            Assert.Equal(new[] { "已经注册", "未注册", "已经注册", "已经注册", "未注册", "暂不支持", "查询失败" }, names.Select(n => Row(n).RegisStatus));
-            Assert.Equal(3, Sys_Func.RegedDomain);
+            Assert.Equal(new[] { "已经注册", "未注册", "已经注册", "已经注册", "未注册", "暂不支持", "查询失败", "已经注册" }, names.Select(n => Row(n).RegisStatus));
+            Assert.Equal(4, Sys_Func.RegedDomain);
             Assert.Equal(2, Sys_Func.NoRegDomain);
             Assert.Equal(1, Sys_Func.SearchLose);
-            Assert.Equal(7, Sys_Func.WhoisModeGetSerinfoProg);
+            Assert.Equal(8, Sys_Func.WhoisModeGetSerinfoProg);
             WhoisMode com = Row("example.com");
             Assert.Equal(new[] { "clientTransferProhibited", "2015-03-02", "2027-03-02", "Example Registrar Inc.", "Example Holdings", "admin@example.com" },
                 new[] { com.DomainStatus, com.RegistrationTime, com.ExpirationTime, com.SponsoringRegistrar, com.Registrant, com.RegistrantContactEmail });
@@ -88,6 +88,7 @@ namespace ValdeNo.Tests
         [InlineData("me", "NOT FOUND")]
         [InlineData("club", "No Domain exists for x.club")]
         [InlineData("pro", "NOT FOUND")]
+        [InlineData("pro", "x.pro is available for registration")]
         [InlineData("name", "No match for x.name")]
         [InlineData("tm", "x.tm IS AVAILABLE FOR PURCHASE")]
         [InlineData("org", "NOT FOUND")]
@@ -115,7 +116,6 @@ namespace ValdeNo.Tests
         [InlineData("中国", "x.中国 can not be registered", "保留")]
         [InlineData("mobi", "x.mobi can not be registered", "保留")]
         [InlineData("name", "Not available", "保留")]
-        [InlineData("pro", "x.pro is available for registration", "保留")]
         [InlineData("tm", "x.tm is reserved", "保留")]
         [InlineData("wang", "该域名禁止注册", "该域名禁止注册")]
         [InlineData("wang", "不能通过联机方式申请", "被保留")]
@@ -136,8 +136,11 @@ namespace ValdeNo.Tests
 
             Assert.Equal(": ok", new GetWhois().GetDomainWhoisServer("vip").Mode.Start("Domain Name: x.vip\r\nDomain Status: ok\r\n").DomainStatus);
 
-            WhoisMode tm = new GetWhois().GetDomainWhoisServer("tm").Mode.Start("Domain : x.tm\nNS 1   : a.ns\nNS 2   : b.ns\nOwner  : O\n");
-            Assert.Equal(new[] { "x.tm", "a.nsb.ns", "O" }, new[] { tm.DomainName, tm.DnsNameServer, tm.Registrant });
+            WhoisMode tm = new GetWhois().GetDomainWhoisServer("tm").Mode.Start("Domain : x.tm\nNS 1   : a.ns\nNS 2   : b.ns\nOwner  : O\nAll rights reserved.\n");
+            Assert.Equal(new[] { "x.tm", "a.ns b.ns", "O" }, new[] { tm.DomainName, tm.DnsNameServer, tm.Registrant });
+
+            WhoisMode mobi = new GetWhois().GetDomainWhoisServer("mobi").Mode.Start("Domain Name: x.mobi\r\nSponsoring Registrar: R\r\nRegistrant Organization: Org\r\n");
+            Assert.Equal("R", mobi.SponsoringRegistrar);
 
             WhoisMode love = new GetWhois().GetDomainWhoisServer("love").Mode.Start("Domain Name: x.love\rRegistrant Organization: Org\rRegistrant Name: Person\r");
             Assert.Equal(new[] { "x.love", "Org", "Person" }, new[] { love.DomainName, love.Registrant, love.RegistrantName });
