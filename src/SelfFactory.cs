@@ -8,7 +8,7 @@ using System.Text;
 namespace ValdeNo
 {
     /// <summary>
-    /// 云查询: one batch of names of one ending through the query API. The reply is Te: code 1
+    /// 云查询: one batch of names of one ending through the query API. The reply is YunReply: code 1
     /// when the API answered the batch, and in lists each name with Status 1 registered, 0 not
     /// registered, anything else failed.
     /// </summary>
@@ -30,9 +30,9 @@ namespace ValdeNo
         public List<WhoisMode> Start(bool yun)
         {
             string[] names = Domain.Split(',');
-            string url = new buld().Burl(string.Join(",", names.Select(n => n.Substring(0, n.LastIndexOf(".")))), Suffix);
-            Te te = null;
-            for (int i = 0; i < Loes && te == null; i++)
+            string url = new UrlBuilder().BuildUrl(string.Join(",", names.Select(n => n.Substring(0, n.LastIndexOf(".")))), Suffix);
+            YunReply reply = null;
+            for (int i = 0; i < Loes && reply == null; i++)
             {
                 string body = new HttpNet(url).Body();
                 if (string.IsNullOrEmpty(body)) continue;
@@ -40,23 +40,23 @@ namespace ValdeNo
                 {
                     using (MemoryStream ms = new MemoryStream(Encoding.UTF8.GetBytes(body)))
                     {
-                        te = (Te)new DataContractJsonSerializer(typeof(Te)).ReadObject(ms);
+                        reply = (YunReply)new DataContractJsonSerializer(typeof(YunReply)).ReadObject(ms);
                     }
                 }
                 catch (Exception)
                 {
-                    te = null;
+                    reply = null;
                 }
             }
 
-            De[] answered = te != null && te.code == 1 ? te.lists : null;
+            YunDomain[] answered = reply != null && reply.code == 1 ? reply.lists : null;
             List<WhoisMode> result = new List<WhoisMode>();
             foreach (string name in names)
             {
                 WhoisMode wm = new WhoisMode();
                 wm.DomainName = name;
                 wm.RegisStatus = "查询失败";
-                De de = answered == null ? null : answered.FirstOrDefault(d => string.Equals(d.Domain, name, StringComparison.OrdinalIgnoreCase));
+                YunDomain de = answered == null ? null : answered.FirstOrDefault(d => string.Equals(d.Domain, name, StringComparison.OrdinalIgnoreCase));
                 if (de != null && de.Status == 1) wm.RegisStatus = "已经注册";
                 if (de != null && de.Status == 0) wm.RegisStatus = "未注册";
                 result.Add(wm);

@@ -39,14 +39,14 @@ namespace ValdeNo
         public bool Single { get { return _Single; } set { _Single = value; } }
 
         /// <summary>
-        /// 获取域名后缀
+        /// 是否为特殊域名后缀
         /// </summary>
         /// <param name="Domain">待解析域名</param>
-        /// <returns>后缀</returns>
-        private bool GetSuffix(string Domain)
+        /// <returns>是否特殊</returns>
+        private bool IsSpecialSuffix(string Domain)
         {
             // Passes the ending after the last dot; a name without a dot passes the whole string.
-            return Class1.din(Domain.Substring(Domain.LastIndexOf(".") + 1));
+            return SpecialSuffix.IsSpecial(Domain.Substring(Domain.LastIndexOf(".") + 1));
         }
         /// <summary>
         /// 开始线程,非自定义查询，即非单跳类型
@@ -180,7 +180,7 @@ namespace ValdeNo
                 Sys_Func.AddSearchTimeSecond = 1;
         
             //是否为特殊域名，之类的域名无法多跳取，只能自定义查询。
-            bool NeedUseSelf = GetSuffix(GetHashSetSuffix(WhoisModDomain));
+            bool NeedUseSelf = IsSpecialSuffix(GetHashSetSuffix(WhoisModDomain));
             // Yun mode groups names into batches of 50; otherwise each name gets its own thread.
             if (IsYun)//YUN 为了极速单后缀查询
             {

@@ -1,8 +1,8 @@
 // Stand-in for the servers that ValdeNo talks to and that can't be reached here: the whois
-// servers named in GetWhois (port 43), the batch query API that buld.Burl addresses, and the
-// update and feedback server (both HTTP, port 80). It is not any of the real servers: it answers
-// from data/registered.tsv in the words that ValdeNo's parsers read. The hosts file beside it
-// points the servers' names at this machine.
+// servers named in GetWhois (port 43), the batch query API that UrlBuilder.BuildUrl addresses, and
+// the update and feedback server (both HTTP, port 80). It is not any of the real servers: it
+// answers from data/registered.tsv in the words that ValdeNo's parsers read. The hosts file beside
+// it points the servers' names at this machine.
 using System.Collections.Concurrent;
 using System.Globalization;
 using System.Net;
@@ -91,7 +91,7 @@ _ = Task.Run(async () =>
     }
 });
 
-// MyDictionary.pd of the program: the key that buld.XorEncode uses.
+// MyDictionary.pd of the program: the key that UrlBuilder.XorEncode uses.
 const string Key = "wek3x5q9j";
 const string Marker1 = "78,6B,77,6F,47", Marker2 = "30,6F,82,7E,47", Marker3 = "30,7E,73,77,6F,47";
 

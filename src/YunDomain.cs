@@ -22,7 +22,7 @@ namespace ValdeNo
     /// it.
     /// </summary>
     [DataContract()]
-public class De
+public class YunDomain
 {
 	private string _domain;
     private int _status;

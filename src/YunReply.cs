@@ -16,17 +16,17 @@ using Microsoft.Win32;
 namespace ValdeNo
 {
     /// <summary>
-    /// Data contract for a response envelope: a numeric code, a message and an array of De entries,
-    /// which may be null.
+    /// Data contract for a response envelope: a numeric code, a message and an array of YunDomain
+    /// entries, which may be null.
     /// </summary>
     [DataContract()]
-public class Te
+public class YunReply
 {
 	private int _code;
 
 	private string _msg;
 
-	private De[] _lists;
+	private YunDomain[] _lists;
 
 	[DataMemberAttribute()]
 	public int code
@@ -43,7 +43,7 @@ public class Te
 	}
 
 	[DataMemberAttribute()]
-	public De[] lists
+	public YunDomain[] lists
     {
 		get => _lists;
 		set => _lists = value;

@@ -5,7 +5,7 @@ using System.Security.Cryptography;
 
 namespace ValdeNo
 {
-    class buld
+    class UrlBuilder
     {
         string XorEncode(string data, string key)
         {
@@ -41,11 +41,11 @@ namespace ValdeNo
             return Domain.Substring(0, Domain.LastIndexOf("."));
         }
 
-        public string Burl(string domain, string Suffix)
+        public string BuildUrl(string domain, string Suffix)
         {
             string key = MyDictionary.pd;
             string tydomain = string.Format("{0}{1}{2}{3}{4}{5}", DomainWindow.delus("78,6B,77,6F,47"), domain, DomainWindow.delus("30,6F,82,7E,47"), Suffix, DomainWindow.delus("30,7E,73,77,6F,47"), DateTime.Now.ToString());
-            string Q = XorEncode(tydomain + "1A2s3a" + kaa.m(tydomain), key);
+            string Q = XorEncode(tydomain + "1A2s3a" + Hash.Md5(tydomain), key);
             string DoUrl = "http://whoisfast.registrar.example/queryapifast.php?Q=" + Q;
             return DoUrl;
         }

@@ -15,12 +15,12 @@ using Microsoft.Win32;
 
 namespace ValdeNo
 {
-  class Class1
+  class SpecialSuffix
   {
     /// <summary>
     /// Always returns false whatever the argument.
     /// </summary>
-    public static bool din(string di)
+    public static bool IsSpecial(string di)
     {
       return false;
     }

@@ -17,12 +17,12 @@ using ValdeNo;
 
 namespace ValdeNo
 {
-  public class kaa
+  public class Hash
   {
     /// <summary>
     /// Lowercase hex MD5 of the UTF-8 bytes, 32 characters.
     /// </summary>
-    public static string m(string w)
+    public static string Md5(string w)
     {
       var md5 = new System.Security.Cryptography.MD5CryptoServiceProvider();
       var buffer = Encoding.UTF8.GetBytes(w);
