@@ -113,7 +113,7 @@ namespace ValdeNo
             {
                 int j = 0;
                 Words Word = new Words();
-                IDictionary<string, string[]> WordScoure = Word.DomainWords();
+                IDictionary<string, string[]> WordSource = Word.DomainWords();
                 foreach (string segment in arrChange)
                 {
 
@@ -123,7 +123,7 @@ namespace ValdeNo
                         string w = arrmatches[j];
                         if (w.Contains("我的字典"))
                         {
-                            string[] sMydicArr = new MyDictionary { Dic = w }.GetMyDicCount();
+                            string[] sMydicArr = new MyDictionary { Dic = w }.GetMyDicItems();
 
                             // A saved list that is not found yields null and is skipped, so that
                             // placeholder adds no dimension rather than zero results.
@@ -133,7 +133,7 @@ namespace ValdeNo
                         {
                             // Throws KeyNotFoundException if the placeholder text is not a key of
                             // the built-in word table.
-                            origin.Add(WordScoure[w]);
+                            origin.Add(WordSource[w]);
                         }
 
                         j++;

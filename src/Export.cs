@@ -29,13 +29,13 @@ namespace ValdeNo
         /// <returns>返回文件路径</returns>
         private string SaveFileDialog(string FileName)
         {
-            Microsoft.Win32.SaveFileDialog SavaFileDialog = new Microsoft.Win32.SaveFileDialog();
-            SavaFileDialog.Filter = "Excel|*.xls|Txt|*.txt|All files|*.*";
+            Microsoft.Win32.SaveFileDialog dialog = new Microsoft.Win32.SaveFileDialog();
+            dialog.Filter = "Excel|*.xls|Txt|*.txt|All files|*.*";
 
-            SavaFileDialog.FileName = FileName;
-            if (SavaFileDialog.ShowDialog() == true)
+            dialog.FileName = FileName;
+            if (dialog.ShowDialog() == true)
             {
-                return SavaFileDialog.FileName;
+                return dialog.FileName;
             }
             else
             {
@@ -48,13 +48,13 @@ namespace ValdeNo
         /// <returns>返回文件路径</returns>
         private string SaveFileDialog(string FileName, bool tr)
         {
-            Microsoft.Win32.SaveFileDialog SavaFileDialog = new Microsoft.Win32.SaveFileDialog();
-            SavaFileDialog.Filter = "Txt|*.txt|All files|*.*";
+            Microsoft.Win32.SaveFileDialog dialog = new Microsoft.Win32.SaveFileDialog();
+            dialog.Filter = "Txt|*.txt|All files|*.*";
 
-            SavaFileDialog.FileName = FileName;
-            if (SavaFileDialog.ShowDialog() == true)
+            dialog.FileName = FileName;
+            if (dialog.ShowDialog() == true)
             {
-                return SavaFileDialog.FileName;
+                return dialog.FileName;
             }
             else
             {

@@ -52,7 +52,7 @@ namespace ValdeNo
             request.Referer = "http://www.domainscan.example/domainserch/mi/";
         }
 
-        public void dispod()
+        public void Abort()
         {
             request.Abort();
         }

@@ -6,9 +6,9 @@ namespace ValdeNo
     public class ImportCreateDomain
     {
         /// <summary>
-        /// Same conversion as Sys_Func.fuck: comma-separated hex code points become one string.
+        /// Same conversion as Sys_Func.HexToString: comma-separated hex code points become one string.
         /// </summary>
-        public static string q(string i)
+        public static string HexToString(string i)
         {
             string[] hexValuesSplit = i.Split(new char[] { ',' }, System.StringSplitOptions.RemoveEmptyEntries);
             string a = "";

@@ -31,8 +31,8 @@ namespace ValdeNo
         /// <returns></returns>
         public int GetMyDicCount(int reint)
         {
-            MyXmlHelper FkoutXml = new MyXmlHelper();
-            string[] inMyDic = FkoutXml.GetAllItem(_dic.Replace("{", "").Replace("}", ""));
+            MyXmlHelper xmlHelper = new MyXmlHelper();
+            string[] inMyDic = xmlHelper.GetAllItem(_dic.Replace("{", "").Replace("}", ""));
 
             if (inMyDic != null)
             {
@@ -44,10 +44,10 @@ namespace ValdeNo
         /// <summary>
         /// Returns null when no saved list matches the name, which CheckRul skips.
         /// </summary>
-        public string[] GetMyDicCount()
+        public string[] GetMyDicItems()
         {
-            MyXmlHelper FkoutXml = new MyXmlHelper();
-            string[] inMyDic = FkoutXml.GetAllItem(_dic.Replace("{", "").Replace("}", ""));
+            MyXmlHelper xmlHelper = new MyXmlHelper();
+            string[] inMyDic = xmlHelper.GetAllItem(_dic.Replace("{", "").Replace("}", ""));
 
             return inMyDic;
         }

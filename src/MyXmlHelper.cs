@@ -161,7 +161,7 @@ namespace ValdeNo
         /// </summary>
         /// <param name="NodeName"></param>
         /// <returns></returns>
-        public bool GetExitsNode(string NodeName)
+        public bool GetExistsNode(string NodeName)
         {
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.XmlResolver = null;
@@ -206,7 +206,7 @@ namespace ValdeNo
                 //新增模块节点
                 if (rootNode != null)
                 {
-                    if (GetExitsNode(NodeName))
+                    if (GetExistsNode(NodeName))
                     {
                         // Removing a node while enumerating ChildNodes can make the loop skip the
                         // next sibling; names should be unique for this to remove every match.

@@ -25,14 +25,14 @@ namespace ValdeNo
         /// <summary>
         /// 失败重试次数
         /// </summary>
-        public int Loes { get; set; }
+        public int ConnectNumber { get; set; }
 
         public List<WhoisMode> Start(bool yun)
         {
             string[] names = Domain.Split(',');
             string url = new UrlBuilder().BuildUrl(string.Join(",", names.Select(n => n.Substring(0, n.LastIndexOf(".")))), Suffix);
             YunReply reply = null;
-            for (int i = 0; i < Loes && reply == null; i++)
+            for (int i = 0; i < ConnectNumber && reply == null; i++)
             {
                 string body = new HttpNet(url).Body();
                 if (string.IsNullOrEmpty(body)) continue;

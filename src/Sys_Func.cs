@@ -26,7 +26,7 @@ namespace ValdeNo
             set { Sys_Func._AddSearchTimeSecond = value; }
         }
 
-        public static bool SopSearchWhoisThread = false; 
+        public static bool StopSearchWhoisThread = false; 
 
         public static int CreateOrSearchDomainMaxNumber = 300000;
         public static int CreateOrSearchDomainMaxNumberStep1 = 5000000;
@@ -132,7 +132,7 @@ namespace ValdeNo
         /// Input is comma-separated hex code points. Empty entries are skipped, and a non-hex entry
         /// makes Convert throw FormatException.
         /// </summary>
-        public static string fuck(string i)
+        public static string HexToString(string i)
         {
             string[] hexValuesSplit = i.Split(new char[] { ',' }, System.StringSplitOptions.RemoveEmptyEntries);
             string a = "";

@@ -34,7 +34,7 @@ namespace ValdeNo
             TcpClient.ReceiveTimeout = 1000;
             TcpClient.SendTimeout = 1000;
 
-            string RetrunStr = "String Error";
+            string ReturnStr = "String Error";
 
 
             try
@@ -45,7 +45,7 @@ namespace ValdeNo
             }
             catch (Exception e)
             {
-                RetrunStr = "Connect Error " + e.Message.Trim();
+                ReturnStr = "Connect Error " + e.Message.Trim();
             }
 
             try
@@ -62,7 +62,7 @@ namespace ValdeNo
                 System.IO.StreamReader sr = new System.IO.StreamReader(TcpStream, System.Text.Encoding.UTF8);//读取数据
                 // ReadToEnd returns when the server closes the connection, which whois servers do
                 // after one answer; a stall ends at the one second read timeout.
-                RetrunStr = sr.ReadToEnd().Trim();  //输出数据
+                ReturnStr = sr.ReadToEnd().Trim();  //输出数据
                 TcpStream.Close();
                 TcpStream.Dispose();
                 sr.Close();
@@ -70,7 +70,7 @@ namespace ValdeNo
             }
             catch (Exception e)
             {
-                RetrunStr = e.Message;
+                ReturnStr = e.Message;
             }
             finally
             {
@@ -78,7 +78,7 @@ namespace ValdeNo
                 // left open.
                 TcpClient.Close();
             }
-            return RetrunStr;
+            return ReturnStr;
         }
     }
 }

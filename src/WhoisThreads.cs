@@ -253,7 +253,7 @@ namespace ValdeNo
                 SelfFactory sf = new SelfFactory();
                 sf.Domain = strdata;
                 sf.Suffix = FirstSuffix;
-                sf.Loes = Sys_Func.SearchWhoisLoseThreads;
+                sf.ConnectNumber = Sys_Func.SearchWhoisLoseThreads;
                 List<WhoisMode> WhoisModeList = new List<WhoisMode>();
                 WhoisModeList = sf.Start(true);
                 // A failed hand-off to the list is tried exactly once more.

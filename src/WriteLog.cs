@@ -6,7 +6,7 @@ namespace ValdeNo
 {
     public class WriteLog
     {
-        public static object clockobj = new object();
+        public static object lockobj = new object();
 
 
         /// <summary>
@@ -15,7 +15,7 @@ namespace ValdeNo
         /// </summary>
         public static void WriteLogs(string Message)
         {
-            lock (clockobj)
+            lock (lockobj)
             {
                 try
                 {

@@ -31,8 +31,7 @@ namespace ValdeNo.DLL
 
             // ThreadMgr keeps its list in static fields, so this new instance adds to the same
             // list every caller sees.
-            ThreadMgr xx = new ThreadMgr();
-            xx.AddThreadToList(T);
+            new ThreadMgr().AddThreadToList(T);
         }
 
         public void Start(ParameterizedThreadStart StartFuncParameterized, Object obj)
@@ -42,8 +41,7 @@ namespace ValdeNo.DLL
             T.IsBackground = true; //关窗口进程退出
             T.Start(obj);
 
-            ThreadMgr xx = new ThreadMgr();
-            xx.AddThreadToList(T);
+            new ThreadMgr().AddThreadToList(T);
         }
     }
 }

@@ -13,11 +13,11 @@ namespace ValdeNo.DLL
         public static object Loc = new object();
         public static List<Thread> ThreadMgrList = new List<Thread>();
 
-        public bool AddThreadToList(Thread Threa)
+        public bool AddThreadToList(Thread thread)
         {
             lock (Loc)
             {
-                ThreadMgrList.Add(Threa);
+                ThreadMgrList.Add(thread);
                 return true;
             }
         }
@@ -27,12 +27,12 @@ namespace ValdeNo.DLL
             List<Thread> all = ThreadMgrList;
             // Find returns the first thread with this name. Names may repeat, so a later thread of
             // the same name is never looked at.
-            Thread exsit_computer = all.Find(delegate(Thread b1)
+            Thread found = all.Find(delegate(Thread b1)
             {
                 return b1.Name == ThreadName;
             });
 
-            if (exsit_computer != null)
+            if (found != null)
                 return true;
             else
                 return false;
@@ -45,14 +45,14 @@ namespace ValdeNo.DLL
         public Boolean ThreadIsAlive(string ThreadName)
         {
             List<Thread> all = ThreadMgrList;
-            Thread exsit_computer = all.Find(delegate(Thread b1)
+            Thread found = all.Find(delegate(Thread b1)
             {
                 return b1.Name == ThreadName;
             });
 
-            if (exsit_computer != null)
+            if (found != null)
             {
-                return exsit_computer.IsAlive;
+                return found.IsAlive;
             }
             else
                 return false;

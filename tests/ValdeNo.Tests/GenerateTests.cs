@@ -47,7 +47,7 @@ namespace ValdeNo.Tests
             Assert.Single(xml.GetAllNodeName(true), n => n.Equals("我的字典abc", StringComparison.OrdinalIgnoreCase));
             Assert.Contains(xml.GetAllNodeName(), m => m.Display == "我的字典aBC" && m.Value == "{我的字典aBC}");
             Assert.Equal(new[] { "d" }, xml.GetAllItem("我的字典ABC"));
-            Assert.Equal(new[] { "d" }, new MyDictionary { Dic = "{我的字典abc}" }.GetMyDicCount());
+            Assert.Equal(new[] { "d" }, new MyDictionary { Dic = "{我的字典abc}" }.GetMyDicItems());
 
             Assert.True(xml.DelItem("我的字典abc"));
             Assert.False(xml.DelItem("我的字典abc"));
