@@ -40,7 +40,7 @@ namespace ValdeNo
                 {
                     WhoisMode whMode = new WhoisMode();
                     whMode.DomainName = item;
-                    DomainKeyID.Add(item.ToString().ToLower(), i);
+                    DomainKeyID.Add(item.ToLower(), i);
                     ItemsList.Add(whMode);
                     i++;
                 }

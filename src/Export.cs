@@ -255,9 +255,9 @@ namespace ValdeNo
             foreach (var item in table.Columns)
             {
 
-                if ((item as DataGridColumn).Visibility == System.Windows.Visibility.Visible)
+                if (item.Visibility == System.Windows.Visibility.Visible)
                 {
-                    title = title + (item as DataGridColumn).Header.ToString() + "\t";
+                    title = title + item.Header.ToString() + "\t";
                 }
             }
             // Drops the trailing tab. With no visible column title is empty and Substring throws.
@@ -268,11 +268,11 @@ namespace ValdeNo
             if (selected)
             {
                 //判断是不是选择的
-                ListItems = table.SelectedItems as IList;
+                ListItems = table.SelectedItems;
             }
             else
             {
-                ListItems = table.Items as IList;
+                ListItems = table.Items;
             }
 
 
@@ -288,13 +288,13 @@ namespace ValdeNo
                 String row = "";
                 row = row + obj.DomainName + "\t";
                 row = row + obj.RegisStatus + "\t";
-                if ((table.Columns[2] as DataGridColumn).Visibility == System.Windows.Visibility.Visible) row = row + obj.DomainStatus + "\t";
-                if ((table.Columns[3] as DataGridColumn).Visibility == System.Windows.Visibility.Visible) row = row + obj.RegistrationTime + "\t";
-                if ((table.Columns[4] as DataGridColumn).Visibility == System.Windows.Visibility.Visible) row = row + obj.ExpirationTime + "\t";
-                if ((table.Columns[5] as DataGridColumn).Visibility == System.Windows.Visibility.Visible) row = row + obj.SponsoringRegistrar + "\t";
-                if ((table.Columns[6] as DataGridColumn).Visibility == System.Windows.Visibility.Visible) row = row + obj.Registrant + "\t";
-                if ((table.Columns[7] as DataGridColumn).Visibility == System.Windows.Visibility.Visible) row = row + obj.RegistrantName + "\t";
-                if ((table.Columns[8] as DataGridColumn).Visibility == System.Windows.Visibility.Visible) row = row + obj.RegistrantContactEmail + "\t";
+                if (table.Columns[2].Visibility == System.Windows.Visibility.Visible) row = row + obj.DomainStatus + "\t";
+                if (table.Columns[3].Visibility == System.Windows.Visibility.Visible) row = row + obj.RegistrationTime + "\t";
+                if (table.Columns[4].Visibility == System.Windows.Visibility.Visible) row = row + obj.ExpirationTime + "\t";
+                if (table.Columns[5].Visibility == System.Windows.Visibility.Visible) row = row + obj.SponsoringRegistrar + "\t";
+                if (table.Columns[6].Visibility == System.Windows.Visibility.Visible) row = row + obj.Registrant + "\t";
+                if (table.Columns[7].Visibility == System.Windows.Visibility.Visible) row = row + obj.RegistrantName + "\t";
+                if (table.Columns[8].Visibility == System.Windows.Visibility.Visible) row = row + obj.RegistrantContactEmail + "\t";
 
 
                 // The row always holds at least two fields, so trimming the final tab cannot fail
@@ -317,9 +317,9 @@ namespace ValdeNo
             using StreamWriter sw = new StreamWriter(new BufferedStream(fs), Encoding.Default);
             foreach (var item in table.Columns)
             {
-                if ((item as DataGridColumn).Visibility == System.Windows.Visibility.Visible)
+                if (item.Visibility == System.Windows.Visibility.Visible)
                 {
-                    title = title + (item as DataGridColumn).Header.ToString() + "\t";
+                    title = title + item.Header.ToString() + "\t";
                 }
             }
             title = title.Substring(0, title.Length - 1) + Environment.NewLine;
@@ -334,13 +334,13 @@ namespace ValdeNo
                 String row = "";
                 row = row + obj.DomainName + "\t";
                 row = row + obj.RegisStatus + "\t";
-                if ((table.Columns[2] as DataGridColumn).Visibility == System.Windows.Visibility.Visible) row = row + obj.DomainStatus + "\t";
-                if ((table.Columns[3] as DataGridColumn).Visibility == System.Windows.Visibility.Visible) row = row + obj.RegistrationTime + "\t";
-                if ((table.Columns[4] as DataGridColumn).Visibility == System.Windows.Visibility.Visible) row = row + obj.ExpirationTime + "\t";
-                if ((table.Columns[5] as DataGridColumn).Visibility == System.Windows.Visibility.Visible) row = row + obj.SponsoringRegistrar + "\t";
-                if ((table.Columns[6] as DataGridColumn).Visibility == System.Windows.Visibility.Visible) row = row + obj.Registrant + "\t";
-                if ((table.Columns[7] as DataGridColumn).Visibility == System.Windows.Visibility.Visible) row = row + obj.RegistrantName + "\t";
-                if ((table.Columns[8] as DataGridColumn).Visibility == System.Windows.Visibility.Visible) row = row + obj.RegistrantContactEmail + "\t";
+                if (table.Columns[2].Visibility == System.Windows.Visibility.Visible) row = row + obj.DomainStatus + "\t";
+                if (table.Columns[3].Visibility == System.Windows.Visibility.Visible) row = row + obj.RegistrationTime + "\t";
+                if (table.Columns[4].Visibility == System.Windows.Visibility.Visible) row = row + obj.ExpirationTime + "\t";
+                if (table.Columns[5].Visibility == System.Windows.Visibility.Visible) row = row + obj.SponsoringRegistrar + "\t";
+                if (table.Columns[6].Visibility == System.Windows.Visibility.Visible) row = row + obj.Registrant + "\t";
+                if (table.Columns[7].Visibility == System.Windows.Visibility.Visible) row = row + obj.RegistrantName + "\t";
+                if (table.Columns[8].Visibility == System.Windows.Visibility.Visible) row = row + obj.RegistrantContactEmail + "\t";
                 row = row.Substring(0, row.Length - 1) + Environment.NewLine;
                 sw.Write(row);
             }

@@ -50,7 +50,7 @@ namespace ValdeNo
 
             try
             {
-                Byte[] data = System.Text.Encoding.ASCII.GetBytes(Domain.ToCharArray());
+                Byte[] data = System.Text.Encoding.ASCII.GetBytes(Domain);
 
                 System.IO.Stream TcpStream = TcpClient.GetStream();//获取网络流  
                 TcpStream.ReadTimeout = 1000; //指定流在1000毫秒内没有响应就超时

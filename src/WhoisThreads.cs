@@ -59,7 +59,7 @@ namespace ValdeNo
             //开始线程
             DomainThreading DT = new DomainThreading();
             // Thread name carries the domain so each per-domain worker can be told apart.
-            DT.ThreadName = "ThreadChildWhoisMode_" + wm.ToString();
+            DT.ThreadName = "ThreadChildWhoisMode_" + wm;
             System.Threading.ThreadStart threadDelegate = new System.Threading.ThreadStart(WTC.StartDoActionThread);
             DT.Start(threadDelegate);
         }
@@ -68,11 +68,8 @@ namespace ValdeNo
         /// </summary>
         public void StartSelfWhois(HashSet<string> DomainList)
         {
-            HashSet<string> wmd = new HashSet<string>();
-            wmd = DomainList;
-
             WhoisThreadsChildSelf WTC = new WhoisThreadsChildSelf();
-            WTC.Domain = wmd;
+            WTC.Domain = DomainList;
 
             //开始线程
             DomainThreading DT = new DomainThreading();
@@ -235,11 +232,9 @@ namespace ValdeNo
             try
             {
 
-                HashSet<string> domains = new HashSet<string>();
-                domains = _Domain;
                 string strdata = "";
                 string FirstSuffix = "";
-                foreach (string D in domains)
+                foreach (string D in _Domain)
                 {
                     strdata += D + ",";
                     // Only the ending of the last name survives, so a batch is assumed to share
@@ -254,8 +249,7 @@ namespace ValdeNo
                 sf.Domain = strdata;
                 sf.Suffix = FirstSuffix;
                 sf.ConnectNumber = Sys_Func.SearchWhoisLoseThreads;
-                List<WhoisMode> WhoisModeList = new List<WhoisMode>();
-                WhoisModeList = sf.Start(true);
+                List<WhoisMode> WhoisModeList = sf.Start(true);
                 // A failed hand-off to the list is tried exactly once more.
                 if (!ConnectPiPe(WhoisModeList))
                 {
@@ -316,7 +310,7 @@ namespace ValdeNo
                 WhoisFactory wf = new WhoisFactory();
                 wf.ConnectNumber = Sys_Func.SearchWhoisLoseThreads;
                 wf.Domain = this.Domain;
-                WhoisMode WhoisModData = new WhoisMode();
+                WhoisMode WhoisModData;
                 try
                 {
                     WhoisModData = wf.StartDo();
