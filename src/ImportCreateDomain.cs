@@ -6,7 +6,8 @@ namespace ValdeNo
     public class ImportCreateDomain
     {
         /// <summary>
-        /// Same conversion as Sys_Func.HexToString: comma-separated hex code points become one string.
+        /// Same conversion as Sys_Func.HexToString: comma-separated hex code points become one
+        /// string.
         /// </summary>
         public static string HexToString(string i)
         {

@@ -8,8 +8,8 @@ using System.Text;
 namespace ValdeNo
 {
     /// <summary>
-    /// 云查询: one batch of names of one ending through the query API. The reply is YunReply: code 1
-    /// when the API answered the batch, and in lists each name with Status 1 registered, 0 not
+    /// 云查询: one batch of names of one ending through the query API. The reply is YunReply: code
+    /// 1 when the API answered the batch, and in lists each name with Status 1 registered, 0 not
     /// registered, anything else failed.
     /// </summary>
     class SelfFactory
@@ -56,9 +56,9 @@ namespace ValdeNo
                 WhoisMode wm = new WhoisMode();
                 wm.DomainName = name;
                 wm.RegisStatus = "查询失败";
-                YunDomain de = answered == null ? null : answered.FirstOrDefault(d => string.Equals(d.Domain, name, StringComparison.OrdinalIgnoreCase));
-                if (de != null && de.Status == 1) wm.RegisStatus = "已经注册";
-                if (de != null && de.Status == 0) wm.RegisStatus = "未注册";
+                YunDomain entry = answered == null ? null : answered.FirstOrDefault(d => string.Equals(d.Domain, name, StringComparison.OrdinalIgnoreCase));
+                if (entry != null && entry.Status == 1) wm.RegisStatus = "已经注册";
+                if (entry != null && entry.Status == 0) wm.RegisStatus = "未注册";
                 result.Add(wm);
             }
             return result;
